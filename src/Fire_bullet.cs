@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Fire_bullet : MonoBehaviour
+{
+
+	int i = 0;
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (Input.GetMouseButtonDown (0)) {
+			
+		}
+	}
+	
+}
