@@ -14,7 +14,7 @@ public class Fire_bullet : MonoBehaviour
 	void Update ()
 	{
 		if (Input.GetMouseButtonDown (0)) {
-			
+			Instantiate (Resources.Load ("Prefab/Bullet", typeof(GameObject)), transform.position, transform.rotation);
 		}
 	}
 	
