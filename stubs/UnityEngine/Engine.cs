@@ -78,8 +78,10 @@ namespace UnityEngine {
 			var now = new HashSet<Tuple<Collider, Collider>> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++) {
+					if (!boxes [i].Overlaps (boxes [j])) continue;
 					var pair = Tuple.Create (boxes [i], boxes [j]);
-					if (!boxes [i].Overlaps (boxes [j]) || !now.Add (pair) || touching.Contains (pair)) continue;
+					now.Add (pair);
+					if (touching.Contains (pair)) continue;
 					boxes [i].gameObject.SendMessage ("OnTriggerEnter", boxes [j], SendMessageOptions.DontRequireReceiver);
 					boxes [j].gameObject.SendMessage ("OnTriggerEnter", boxes [i], SendMessageOptions.DontRequireReceiver);
 				}
