@@ -73,8 +73,12 @@ namespace UnityEngine {
 			}
 		}
 
+		internal static List<Collider> Colliders () {
+			return scene.Where (g => g.active).SelectMany (g => g.components.OfType<Collider> ()).ToList ();
+		}
+
 		static void Triggers () {
-			var boxes = scene.Where (g => g.active).SelectMany (g => g.components.OfType<Collider> ()).ToList ();
+			List<Collider> boxes = Colliders ();
 			var now = new HashSet<Tuple<Collider, Collider>> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++) {

@@ -122,10 +122,8 @@ namespace UnityEngine {
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit ();
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			foreach (GameObject g in Engine.scene.FindAll (g => g.active)) {
-				Collider box = g.GetComponent<Collider> ();
-				if (box == null) continue;
-				Vector3 c = g.transform.position;
+			foreach (Collider box in Engine.Colliders ()) {
+				Vector3 c = box.transform.position;
 				float[] centre = { c.x, c.y, c.z }, size = { box.size.x, box.size.y, box.size.z };
 				float near = float.MinValue, far = float.MaxValue;
 				int side = 0;
@@ -143,7 +141,7 @@ namespace UnityEngine {
 				n [side] = -Math.Sign (d [side]);
 				hit.point = ray.origin + ray.direction * near;
 				hit.normal = new Vector3 (n [0], n [1], n [2]);
-				hit.transform = g.transform;
+				hit.transform = box.transform;
 			}
 			return hit.transform != null;
 		}
