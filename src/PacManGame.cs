@@ -292,6 +292,11 @@ public class PacManGame : MonoBehaviour {
     {
         GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height-350, 250, 250), " Move forward : Z \n\nMove backward : S \n\nMove left: Q \n\nMove right: D \n\n Attack: Left mouse click");
         GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height - 600, 250, 250), "In survival mod you have to survive ! \n\nIn classique mod you te play at PacMan with guns !");
+        if (GUI.Button(new Rect(50, Screen.height - 100, Screen.width - 100, 50), "Return"))
+        {
+            state = "menu";
+
+        }
     }
 	
 	void UpdateLoose(){
@@ -309,6 +314,7 @@ public class PacManGame : MonoBehaviour {
             // The level goes up and the score and token count are cleared before the same scene
             // reloads for the next round.
             level ++;
+            state = "level_1";
             ScoreScript.score = 0;
             ScoreScript.numberOfJetonStart = 0;
             Application.LoadLevel("Level1");

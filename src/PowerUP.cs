@@ -10,10 +10,10 @@ public class PowerUP : MonoBehaviour {
 	float powerDurate;
 	float tStartPower;
 	/// <summary>
-	/// Shared by all effects: switching power mid-effect keeps the old start time and never
-	/// restores the old effect's values.
+	/// Shared by all effects; powerRunning names the effect it belongs to.
 	/// </summary>
 	bool powerUsed;
+	string powerRunning;
 
 	void Start () {
 	
@@ -21,6 +21,16 @@ public class PowerUP : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// A power picked up while another runs first ends the old one through its own expiry,
+		// so its values are restored and the new effect gets its own start time.
+		if (powerUsed && power != powerRunning) {
+			string picked = power;
+			power = powerRunning;
+			tStartPower = Time.time - powerDurate - 1;
+			Update ();
+			power = picked;
+		}
+		powerRunning = power;
 		if (power == "None") {
 		}
 		if (power == "Super_Radar") {

@@ -14,6 +14,7 @@ public class RayCastShoot : MonoBehaviour
     int i;
     public AudioClip fire;
     float teffect;
+    float trecul;
 
     public RaycastHit hit;
     public Ray ray;
@@ -52,7 +53,7 @@ public class RayCastShoot : MonoBehaviour
         // While recoiling, pitch = -recul * sin(speedrecul * elapsed) + 0.5. With recul 5 it
         // reaches -4.5, which reads as 355.5 in eulerAngles.
         if(shoot){
-            transform.rotation = Quaternion.Euler(-recul * Mathf.Sin(speedrecul * (Time.time - t)) + 0.5f , transform.rotation.eulerAngles.y, 0);
+            transform.rotation = Quaternion.Euler(-recul * Mathf.Sin(speedrecul * (Time.time - trecul)) + 0.5f , transform.rotation.eulerAngles.y, 0);
         }
         else{
             transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x , transform.rotation.eulerAngles.y, transform.rotation.eulerAngles.z);
@@ -91,6 +92,7 @@ public class RayCastShoot : MonoBehaviour
                 t = Time.time;
                 
             }
+           trecul = Time.time;
            shoot = true;
         }
     }

@@ -9,7 +9,7 @@ public class JobTests : Play {
 		Do ("click Continue", "click Tutorial");
 		Assert.True (Said ("no button: Continue"));
 		Assert.Contains (Engine.screen, line => line.Contains ("Attack: Left mouse click"));
-		Menu ();
+		Do ("click Return");
 		Do ("click Play");
 		Assert.True (Shows ("button: Survival"));
 		Menu ();
@@ -84,6 +84,7 @@ public class JobTests : Play {
 		Level ("PacPunk");
 		TakeTokens ();
 		Do ("click Continue");
+		Assert.Equal ("level_1", PacManGame.state);
 		Assert.Equal (2, PacManGame.level);
 		Assert.NotNull (Find ("Bot:0"));
 		Assert.NotNull (Find ("Bot:1"));

@@ -47,6 +47,14 @@ public class RuleTests : Play {
 			Tuple.Create ("Ghost_HP*2", (Func<float>)(() => RayCastShoot.TheDammage), 50f, 100f),
 			Tuple.Create ("Ghost_HP/2", (Func<float>)(() => RayCastShoot.TheDammage), 200f, 100f),
 		};
+		// A second power ends the first at once and runs its own five seconds.
+		PowerUP.power = "Super_Radar";
+		Do ("goto -19 21", "wait 2");
+		PowerUP.power = "Freeze_Ghost";
+		Do ("wait 4.9");
+		Assert.Equal (42f, powers [0].Item2 ());
+		Assert.Equal (2f, AIPath.speed);
+		Do ("wait 0.2");
 		foreach (var power in powers) {
 			PowerUP.power = power.Item1;
 			Do ("wait 4.9");
