@@ -26,15 +26,15 @@ namespace UnityEngine {
 			Input.down = press;
 			press = false;
 			List<MonoBehaviour> fresh;
-			while ((fresh = Behaviours ().Where (b => !b.started).ToList ()).Count > 0)
+			while ((fresh = Components<MonoBehaviour> ().Where (b => !b.started).ToList ()).Count > 0)
 				foreach (MonoBehaviour b in fresh) {
 					b.started = true;
 					Call (b, "Start");
 				}
-			foreach (MonoBehaviour b in Behaviours ()) Call (b, "Update");
+			foreach (MonoBehaviour b in Components<MonoBehaviour> ()) Call (b, "Update");
 			Triggers ();
 			screen.Clear ();
-			foreach (MonoBehaviour b in Behaviours ()) Call (b, "OnGUI");
+			foreach (MonoBehaviour b in Components<MonoBehaviour> ()) Call (b, "OnGUI");
 			KeyValuePair<GameObject, float> due;
 			while ((due = doomed.FirstOrDefault (d => d.Value <= Time.time)).Key is GameObject) {
 				doomed.Remove (due);
@@ -54,8 +54,9 @@ namespace UnityEngine {
 			Application.scenes [level] ();
 		}
 
-		static List<MonoBehaviour> Behaviours () {
-			return scene.Where (g => g.active).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
+		// The components of the given type on the scene's active objects.
+		internal static List<T> Components<T> () {
+			return scene.Where (g => g.active).SelectMany (g => g.components.OfType<T> ()).ToList ();
 		}
 
 		// Calls a script's message by name, as the engine does; an exception is logged and the
@@ -73,12 +74,8 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static List<Collider> Colliders () {
-			return scene.Where (g => g.active).SelectMany (g => g.components.OfType<Collider> ()).ToList ();
-		}
-
 		static void Triggers () {
-			List<Collider> boxes = Colliders ();
+			List<Collider> boxes = Components<Collider> ();
 			var now = new HashSet<Tuple<Collider, Collider>> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++) {

@@ -122,7 +122,7 @@ namespace UnityEngine {
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit ();
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			foreach (Collider box in Engine.Colliders ()) {
+			foreach (Collider box in Engine.Components<Collider> ()) {
 				Vector3 c = box.transform.position;
 				float[] centre = { c.x, c.y, c.z }, size = { box.size.x, box.size.y, box.size.z };
 				float near = float.MinValue, far = float.MaxValue;

@@ -52,7 +52,7 @@ namespace UnityEngine {
 		}
 
 		public static Object[] FindObjectsOfType (Type type) {
-			var found = Engine.scene.Where (g => g.active).SelectMany (g => g.components).Where (type.IsInstanceOfType).ToArray ();
+			var found = Engine.Components<Component> ().Where (type.IsInstanceOfType).ToArray ();
 			var result = Array.CreateInstance (type, found.Length);
 			found.CopyTo (result, 0);
 			return (Object[])result;
