@@ -74,11 +74,9 @@ public class RayCastShoot : MonoBehaviour
             
             if (Physics.Raycast(ray, out hit, 100.0f))
             {
-                GameObject ef;
                 // The impact effect faces along the surface normal and is removed after 0.3
                 // seconds.
-                ef = (GameObject)Instantiate(Effect, hit.point, Quaternion.LookRotation(hit.normal));
-                Destroy(ef.gameObject, 0.3f);
+                Destroy(Instantiate(Effect, hit.point, Quaternion.LookRotation(hit.normal)), 0.3f);
                 ShootEffect.SetActive(true);
                 if (ShootEffect2 != null)
                 {

@@ -73,7 +73,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return (Transform)components [0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public void SetActive (bool value) { active = value; }
 		public bool CompareTag (string tag) { return this.tag == tag; }
