@@ -29,22 +29,22 @@ public class Instanciate_ennemies : MonoBehaviour {
 						// The prefab is found again by its default "(Clone)" name and renamed at
 						// once, so a second unrenamed clone would break this.
 						Instantiate (Resources.Load ("Prefab/Ghost_rouge", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-						(GameObject.Find ("Ghost_rouge(Clone)")).name = "Bot:" + j;
+						GameObject.Find ("Ghost_rouge(Clone)").name = "Bot:" + j;
 					}
 					if (i == 1) {
 						Instantiate (Resources.Load ("Prefab/Ghost_rose", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-						(GameObject.Find ("Ghost_rose(Clone)")).name = "Bot:" + j;
+						GameObject.Find ("Ghost_rose(Clone)").name = "Bot:" + j;
 					}
 					if (i == 2) {
 						Instantiate (Resources.Load ("Prefab/Ghost_orange", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-						(GameObject.Find ("Ghost_orange(Clone)")).name = "Bot:" + j;
+						GameObject.Find ("Ghost_orange(Clone)").name = "Bot:" + j;
 					}
 					if (i == 3) {
 						Instantiate (Resources.Load ("Prefab/Ghost_bleu", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-						(GameObject.Find ("Ghost_bleu(Clone)")).name = "Bot:" + j;
+						GameObject.Find ("Ghost_bleu(Clone)").name = "Bot:" + j;
 					}
 					GameObject.Find ("Bot:" + j).transform.parent = GameObject.Find ("EnnemyManager").transform;
-					(GameObject.Find ("GhostControl")).name = "GhostControl:" + j;
+					GameObject.Find ("GhostControl").name = "GhostControl:" + j;
 				}
 			}
 		}
@@ -77,22 +77,22 @@ public class Instanciate_ennemies : MonoBehaviour {
 				t = Time.time;
 				if (i == 0) {
 					Instantiate (Resources.Load ("Prefab/Ghost_rouge", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-					(GameObject.Find ("Ghost_rouge(Clone)")).name = "Bot:" + NBots;
+					GameObject.Find ("Ghost_rouge(Clone)").name = "Bot:" + NBots;
 				}
 				if (i == 1) {
 					Instantiate (Resources.Load ("Prefab/Ghost_rose", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-					(GameObject.Find ("Ghost_rose(Clone)")).name = "Bot:" + NBots;
+					GameObject.Find ("Ghost_rose(Clone)").name = "Bot:" + NBots;
 				}
 				if (i == 2) {
 					Instantiate (Resources.Load ("Prefab/Ghost_orange", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-					(GameObject.Find ("Ghost_orange(Clone)")).name = "Bot:" + NBots;
+					GameObject.Find ("Ghost_orange(Clone)").name = "Bot:" + NBots;
 				}
 				if (i == 3) {
 					Instantiate (Resources.Load ("Prefab/Ghost_bleu", typeof(GameObject)), new Vector3 (0, 1, 0), Quaternion.identity);
-					(GameObject.Find ("Ghost_bleu(Clone)")).name = "Bot:" + NBots;
+					GameObject.Find ("Ghost_bleu(Clone)").name = "Bot:" + NBots;
 				}
 				GameObject.Find ("Bot:" + NBots).transform.parent = GameObject.Find ("EnnemyManager").transform;
-				(GameObject.Find ("GhostControl")).name = "GhostControl:" + NBots;
+				GameObject.Find ("GhostControl").name = "GhostControl:" + NBots;
 				NBots ++;
 			}
 		}

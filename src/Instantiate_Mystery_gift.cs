@@ -13,7 +13,7 @@ public class Instantiate_Mystery_gift : MonoBehaviour {
 
 		// A gift appears only after 30 s since tDeathGift, and only when no gift exists.
 		if (Time.time - tDeathGift > timePop) {
-			if ((GameObject.Find ("Mystery_gift(Clone)") == null)) {
+			if (GameObject.Find ("Mystery_gift(Clone)") == null) {
 				// i is 0..5, picking x = ±10.5 at z = 0, 13 or -20.
 				i = Random.Range (0, 6);
 				if (i == 0) {
