@@ -13,7 +13,7 @@ public class Ghostview : MonoBehaviour
 	void Update ()
 	{
 		// Copies the grandparent's layer every frame so that later layer changes are followed.
-		gameObject.layer = gameObject.transform.parent.gameObject.transform.parent.gameObject.layer;
+		gameObject.layer = transform.parent.parent.gameObject.layer;
 
 	
 	}
