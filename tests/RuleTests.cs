@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules under the game's play: the tables, the powers, the spawn pause and ghost health.
 public class RuleTests : Play {
 	static void Finish (string mode, string name, int level, int score) {
 		PacManGame.Mod = mode;

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game, played through the example's commands.
-public class JobTests : Play {
+// The game's screens and play, through the example's commands.
+public class GameTests : Play {
 	[Fact]
 	public void MenuShowsTutorialPlayAndQuit () {
 		Do ("click Continue", "click Tutorial");
